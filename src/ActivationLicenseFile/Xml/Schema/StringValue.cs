@@ -1,0 +1,21 @@
+namespace Unity.Licensing.EntitlementResolver.ActivationLicenseFile.Xml.Schema {
+    using System.Xml.Serialization;
+    using System;
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("XmlSchemaClassGenerator", "2.0.732.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute("StringValue", Namespace="")]
+    public class StringValue {
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute("Value")]
+        public string Value {
+            get;
+
+            set;
+        }
+    }
+}

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Unity.Licensing.EntitlementResolver.License;
 using Unity.Licensing.EntitlementResolver.License.Xml.Schema;
+using Entitlement = Unity.Licensing.EntitlementResolver.License.Entitlement;
 
 namespace Unity.Licensing.EntitlementResolver
 {

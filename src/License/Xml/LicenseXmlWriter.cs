@@ -68,7 +68,7 @@ namespace Unity.Licensing.EntitlementResolver.License.Xml
             }
 
             // create the Terms xml signature and apply it to the xml document
-            xmlDoc.SignXml(signingCertificate, "Terms", withDelegation: true);
+            xmlDoc.SignXml(signingCertificate, "Terms", includePublicKey: true);
 
             // Insert delegation tag after license, because of schema
             var delegationXmlElement = xmlDoc.ImportNode(signingDelegationXmlElement, true);

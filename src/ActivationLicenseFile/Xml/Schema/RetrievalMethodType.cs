@@ -1,5 +1,6 @@
 namespace Unity.Licensing.EntitlementResolver.ActivationLicenseFile.Xml.Schema {
     using System.Xml.Serialization;
+    using Unity.Licensing.EntitlementResolver.License.Xml.Schema;
     using System;
     using System.Collections.ObjectModel;
 

@@ -1,5 +1,6 @@
 #pragma warning disable 1591
 using System.Linq;
+using Unity.Licensing.EntitlementResolver.ActivationLicenseFile.Xml.Schema;
 
 namespace Unity.Licensing.EntitlementResolver.License.Xml.Schema
 {

@@ -1,5 +1,6 @@
 namespace Unity.Licensing.EntitlementResolver.Package.Xml.Schema {
     using System.Xml.Serialization;
+    using Unity.Licensing.EntitlementResolver.License.Xml.Schema;
     
     
     /// <remarks/>

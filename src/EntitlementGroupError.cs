@@ -1,0 +1,12 @@
+namespace Unity.Licensing.EntitlementResolver
+{
+    public enum EntitlementGroupError
+    {
+        LicenseGroupIsExpired,
+        LicenseGroupOfflineValidityPeriodIsExpired,
+        LicenseGroupStartInFuture,
+        LicenseInvalidBindings,
+        RevokedEntitlementGroup,
+        DuplicateEntitlementGroup
+    }
+}

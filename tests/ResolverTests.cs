@@ -45,6 +45,16 @@ namespace Unity.Licensing.EntitlementResolver.Tests
             Assert.Empty(resolver.FindActiveEntitlements("com.unity.editor.headless", "com.unity.editor.dark-skin", "com.unity.editor.cluster"));
         }
 
+        [Fact]
+        public void FindActiveEntitlementsReportsEntitlementsThatDifferOnlyInCaseOnce()
+        {
+            var resolver = new ManualResolver(Validator(k_Machine));
+            resolver.AddEntitlementGroup(Group("first", null, null, null, "com.unity.editor"));
+            resolver.AddEntitlementGroup(Group("second", null, null, null, "COM.Unity.Editor"));
+
+            Assert.Equal("com.unity.editor", Assert.Single(resolver.FindActiveEntitlements("com.unity.editor.*")).Identifier);
+        }
+
         [Theory]
         [InlineData("*")]
         [InlineData("com.*.x")]

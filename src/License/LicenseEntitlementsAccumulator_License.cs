@@ -55,8 +55,8 @@ public class Entitlement
 
     public override int GetHashCode()
     {
-        return HashCode.Combine(Identifier == null ? 0 : Identifier.GetHashCode(),
-            CustomData == null ? 0 : CustomData.OuterXml.GetHashCode(), Count);
+        return HashCode.Combine(Identifier == null ? 0 : StringComparer.OrdinalIgnoreCase.GetHashCode(Identifier),
+            CustomData == null ? 0 : StringComparer.OrdinalIgnoreCase.GetHashCode(CustomData.OuterXml), Count);
     }
 
     public static bool operator ==(Entitlement left, Entitlement right)
@@ -85,7 +85,7 @@ public static class ResolverExtensions
 
         // Ids still unresolved. Once a later group matches an id, that id stops being looked up,
         // so earlier groups win.
-        ISet<string> processedEntitlements = new HashSet<string>(entitlements);
+        ISet<string> processedEntitlements = new HashSet<string>(entitlements, StringComparer.InvariantCultureIgnoreCase);
         
         foreach (var entitlementGroup in resolver.GetAllActiveEntitlementGroupsValidInContext(DateTime.UtcNow))
         {

@@ -14,33 +14,33 @@ public static class ResolverExtensions
         params string[] entitlements)
     {
         // end result stuff
-        var entitlementIdentityToEntitlementMapping = new HashSet<Entitlement>();
+        var foundEntitlements = new HashSet<Entitlement>();
 
         // Ids still unresolved. Once a later group matches an id, that id stops being looked up,
         // so earlier groups win.
-        ISet<string> processedEntitlements = new HashSet<string>(entitlements, StringComparer.InvariantCultureIgnoreCase);
+        ISet<string> unresolvedEntitlements = new HashSet<string>(entitlements, StringComparer.InvariantCultureIgnoreCase);
         
         foreach (var entitlementGroup in resolver.GetAllActiveEntitlementGroupsValidInContext(DateTime.UtcNow))
         {
             // If no ids were passed, this set is empty and the group returns all of its
             // entitlements. The loop then breaks, so only the first active group is reported.
-            var groupFoundEntitlements = entitlementGroup.FindEntitlements(processedEntitlements);
+            var groupFoundEntitlements = entitlementGroup.FindEntitlements(unresolvedEntitlements);
 
             // unify old and new found stuff into a final list
-            entitlementIdentityToEntitlementMapping.UnionWith(groupFoundEntitlements);
+            foundEntitlements.UnionWith(groupFoundEntitlements);
 
             // remove new found stuff from the input
-            processedEntitlements.ExceptWith(groupFoundEntitlements.Select(e => e.Identifier));
+            unresolvedEntitlements.ExceptWith(groupFoundEntitlements.Select(e => e.Identifier));
 
             // Stop early once every requested id has been found.
-            if (processedEntitlements.Count < 1)
+            if (unresolvedEntitlements.Count < 1)
             {
                 break;
             }
         }
         // The HashSet drops entitlements that are equal by identifier, custom data and count when
         // several groups carry them.
-        return new ReadOnlyCollection<Entitlement>(entitlementIdentityToEntitlementMapping.ToList());
+        return new ReadOnlyCollection<Entitlement>(foundEntitlements.ToList());
     }
 
     public static IReadOnlyCollection<Entitlement> FindEntitlements(this IEntitlementGroup group, params string[] entitlements)

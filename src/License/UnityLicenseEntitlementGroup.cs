@@ -95,8 +95,8 @@ namespace Unity.Licensing.EntitlementResolver.License
                 return false;
             }
 
-            var otherKeys = contextDictionary.Keys.Except(secondContextDic.Keys);
-            if (otherKeys.Any())
+            var missingKeys = contextDictionary.Keys.Except(secondContextDic.Keys);
+            if (missingKeys.Any())
             {
                 return false;
             }

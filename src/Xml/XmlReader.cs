@@ -12,11 +12,11 @@ namespace Unity.Licensing.EntitlementResolver.Xml
     public class XmlReader<T> where T : class
     {
         private readonly XmlSchemaValidator m_Validator;
-        private readonly string m_xmlTagName;
+        private readonly string m_XmlTagName;
 
         public XmlReader(XmlSchemaValidator validator, string xmlTagName)
         {
-            m_xmlTagName = xmlTagName;
+            m_XmlTagName = xmlTagName;
             m_Validator = validator;
             // Whitespace is dropped by default; if a document was signed with whitespace kept, it
             // needs PreserveWhitespace to verify.
@@ -55,7 +55,7 @@ namespace Unity.Licensing.EntitlementResolver.Xml
             }
 
             // Single throws if the tag is missing or appears more than once.
-            return xmlDoc.ParseTag<T>(m_xmlTagName).Single();
+            return xmlDoc.ParseTag<T>(m_XmlTagName).Single();
         }
     }
 }

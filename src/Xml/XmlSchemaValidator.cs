@@ -78,8 +78,8 @@ namespace Unity.Licensing.EntitlementResolver.Xml
         /// </summary>
         protected virtual string GetSignatureReferenceId(XmlDocument xmlDoc)
         {
-            var ns = xmlDoc.SelectSingleNode("//*[local-name()='" + SignedTagName + "'][@Id]");
-            return ns?.Attributes?["Id"].Value;
+            var signedNode = xmlDoc.SelectSingleNode("//*[local-name()='" + SignedTagName + "'][@Id]");
+            return signedNode?.Attributes?["Id"].Value;
         }
 
         public void ValidateSignature(XmlDocument xmlDoc)

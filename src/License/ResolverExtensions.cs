@@ -189,7 +189,7 @@ public static class ResolverExtensions
     /// <param name="resolver"></param>
     /// <param name="licenseType"></param>
     /// <returns>IEnumerable of entitlement groups of a certain license type or null</returns>
-    public static IEnumerable<IEntitlementGroup> GetAllEntitlementGroupsValidInContextByType(this IResolver resolver, Unity.Licensing.EntitlementResolver.License.Xml.Schema.LicenseType licenseType)
+    public static IEnumerable<IEntitlementGroup> GetAllEntitlementGroupsValidInContextByType(this IResolver resolver, LicenseType licenseType)
     {
         // A null resolver yields null rather than an empty sequence, so callers must check for
         // null.

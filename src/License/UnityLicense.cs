@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.IO;
 using System.Linq;
+using System.Security.Cryptography.X509Certificates;
 using Unity.Licensing.EntitlementResolver.License.Xml;
 using Unity.Licensing.EntitlementResolver.License.Xml.Schema;
 using Unity.Licensing.Platform;
@@ -18,7 +19,7 @@ namespace Unity.Licensing.EntitlementResolver.License
         private readonly bool m_AllowDelegation;
         private readonly DateTime m_LastUpdate;
 
-        public UnityLicense(string licenseFilePath, System.Security.Cryptography.X509Certificates.X509Certificate2 certificate, bool allowDelegation = false)
+        public UnityLicense(string licenseFilePath, X509Certificate2 certificate, bool allowDelegation = false)
         {
             m_AllowDelegation = allowDelegation;
             Path = licenseFilePath ?? throw new ArgumentNullException(nameof(licenseFilePath));
@@ -50,7 +51,7 @@ namespace Unity.Licensing.EntitlementResolver.License
         /// Stream-based licenses have no path, so Path stays null and the load time stands in for
         /// the last update.
         /// </summary>
-        public UnityLicense(Stream licenseStream, System.Security.Cryptography.X509Certificates.X509Certificate2 certificate, bool allowDelegation = false)
+        public UnityLicense(Stream licenseStream, X509Certificate2 certificate, bool allowDelegation = false)
         {
             if (licenseStream == null) throw new ArgumentNullException(nameof(licenseStream));
             if (certificate == null) throw new ArgumentNullException(nameof(certificate));
@@ -75,7 +76,7 @@ namespace Unity.Licensing.EntitlementResolver.License
         public LicenseType LicenseType { get; private set; }
         public string LeaseToken { get; private set; }
 
-        private void ReadAndParseLicense(Stream licenseStream, System.Security.Cryptography.X509Certificates.X509Certificate2 certificate)
+        private void ReadAndParseLicense(Stream licenseStream, X509Certificate2 certificate)
         {
             // Signature checking is tied to the given certificate; delegated signatures are
             // accepted only when allowDelegation was set.
@@ -113,12 +114,12 @@ namespace Unity.Licensing.EntitlementResolver.License
             LeaseToken = license.LeaseToken;
         }
 
-        public static UnityLicense GetServerLicense(string licenseFilePath, System.Security.Cryptography.X509Certificates.X509Certificate2 lsdCert)
+        public static UnityLicense GetServerLicense(string licenseFilePath, X509Certificate2 lsdCert)
         {
             return new UnityLicense(licenseFilePath, lsdCert);
         }
 
-        public static UnityLicense GetEntitlementLicense(string licenseFilePath, System.Security.Cryptography.X509Certificates.X509Certificate2 unityPublicCert)
+        public static UnityLicense GetEntitlementLicense(string licenseFilePath, X509Certificate2 unityPublicCert)
         {
             return new UnityLicense(licenseFilePath, unityPublicCert);
         }
@@ -126,7 +127,7 @@ namespace Unity.Licensing.EntitlementResolver.License
         /// <summary>
         /// Unlike the two factories above, this one accepts delegated signatures.
         /// </summary>
-        public static UnityLicense GetLicense(string licenseFilePath, System.Security.Cryptography.X509Certificates.X509Certificate2 lsdCert)
+        public static UnityLicense GetLicense(string licenseFilePath, X509Certificate2 lsdCert)
         {
             return new UnityLicense(licenseFilePath, lsdCert, allowDelegation: true);
         }

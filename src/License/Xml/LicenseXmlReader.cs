@@ -1,6 +1,7 @@
 using System.Diagnostics.CodeAnalysis;
 using System.IO;
 using System.Xml;
+using Unity.Licensing.EntitlementResolver.ActivationLicenseFile.Xml.Schema;
 using Unity.Licensing.EntitlementResolver.License.Xml.Schema;
 using Unity.Licensing.EntitlementResolver.Xml;
 
@@ -8,15 +9,15 @@ namespace Unity.Licensing.EntitlementResolver.License.Xml
 {
     public class UlfXmlReader
     {
-        readonly XmlReader<global::Unity.Licensing.EntitlementResolver.ActivationLicenseFile.Xml.Schema.UlfLicenseXml> m_Reader;
+        readonly XmlReader<UlfLicenseXml> m_Reader;
 
         /// <summary>
         /// The root tag is "root", and whitespace is preserved, presumably because formatting
         /// affects the signature here.
         /// </summary>
-        public UlfXmlReader(global::Unity.Licensing.EntitlementResolver.ActivationLicenseFile.Xml.Schema.UlfLicenseXmlSchemaValidator validator)
+        public UlfXmlReader(UlfLicenseXmlSchemaValidator validator)
         {
-            m_Reader = new XmlReader<global::Unity.Licensing.EntitlementResolver.ActivationLicenseFile.Xml.Schema.UlfLicenseXml>(
+            m_Reader = new XmlReader<UlfLicenseXml>(
                 validator,
                 "root")
             {
@@ -25,7 +26,7 @@ namespace Unity.Licensing.EntitlementResolver.License.Xml
         }
 
         /// <inheritdoc cref="XmlReader{TModel}.Read"/>
-        public global::Unity.Licensing.EntitlementResolver.ActivationLicenseFile.Xml.Schema.UlfLicenseXml Read(Stream ulfStream, bool requireSignature = true, bool validateSchema = false)
+        public UlfLicenseXml Read(Stream ulfStream, bool requireSignature = true, bool validateSchema = false)
         {
             return m_Reader.Read(ulfStream, requireSignature, validateSchema);
         }

@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Security.Cryptography.X509Certificates;
 using System.Xml;
 using System.Xml.Schema;
 using Unity.Licensing.EntitlementResolver.License.Xml.Schema;
@@ -8,7 +9,7 @@ namespace Unity.Licensing.EntitlementResolver.License.Xml
 {
     public class LicenseXmlSchemaValidator : global::Unity.Licensing.EntitlementResolver.Xml.XmlSchemaValidator
     {
-        public LicenseXmlSchemaValidator(System.Security.Cryptography.X509Certificates.X509Certificate2 trustedCertificate)
+        public LicenseXmlSchemaValidator(X509Certificate2 trustedCertificate)
             : base(trustedCertificate)
         {
             AddSchema(SchemaUtility.BuiltInEntitlementsSchema);

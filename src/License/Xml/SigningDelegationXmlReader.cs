@@ -19,41 +19,41 @@ namespace Unity.Licensing.EntitlementResolver.License.Xml
         /// Returns only the parsed delegation. Callers that also need the XML element or the
         /// signature use ReadSigningDelegationData.
         /// </summary>
-        public Unity.Licensing.EntitlementResolver.License.Xml.Schema.SigningDelegation ReadSigningDelegation(System.IO.Stream delegationStream, bool requireSignature = true)
+        public SigningDelegation ReadSigningDelegation(Stream delegationStream, bool requireSignature = true)
         {
             // With no required signature, the document is parsed directly: no schema check and no
             // certificate check. Single throws unless exactly one SigningDelegation tag exists.
             if (!requireSignature)
             {
-                var delegationDocument = new System.Xml.XmlDocument {PreserveWhitespace = false};
+                var delegationDocument = new XmlDocument {PreserveWhitespace = false};
                 delegationDocument.Load(delegationStream);
-                return delegationDocument.ParseTag<Unity.Licensing.EntitlementResolver.License.Xml.Schema.SigningDelegation>("SigningDelegation").Single();
+                return delegationDocument.ParseTag<SigningDelegation>("SigningDelegation").Single();
             }
 
             // Failures come back in data.Error rather than as exceptions, so turn them into
             // InvalidDataException here.
             var data = ReadSigningDelegationData(delegationStream, requireSignature);
             if (data.Error != null)
-                throw new System.IO.InvalidDataException(data.Error);
+                throw new InvalidDataException(data.Error);
 
             return data.Delegation;
         }
 
-        public Unity.Licensing.EntitlementResolver.License.Xml.Schema.ServerRegistrationRequest ReadRegistrationRequest(System.IO.Stream registrationRequestStream)
+        public ServerRegistrationRequest ReadRegistrationRequest(Stream registrationRequestStream)
         {
-            var registrationRequestDocument = new System.Xml.XmlDocument {PreserveWhitespace = false};
+            var registrationRequestDocument = new XmlDocument {PreserveWhitespace = false};
             registrationRequestDocument.Load(registrationRequestStream);
-            return registrationRequestDocument.ParseTag<Unity.Licensing.EntitlementResolver.License.Xml.Schema.ServerRegistrationRequest>("ServerRegistrationRequest").Single();
+            return registrationRequestDocument.ParseTag<ServerRegistrationRequest>("ServerRegistrationRequest").Single();
         }
 
-        public SigningDelegationData ReadSigningDelegationData(System.IO.Stream delegationStream, bool requireSignature = true)
+        public SigningDelegationData ReadSigningDelegationData(Stream delegationStream, bool requireSignature = true)
         {
             // Check this before touching the stream, so a misconfigured validator fails without
             // consuming input.
             if(requireSignature && !m_Validator.CanValidateSignature)
                 throw new System.InvalidOperationException("Incomplete configuration for the validator. Missing signing certificate");
 
-            var delegationDocument = new System.Xml.XmlDocument {PreserveWhitespace = false};
+            var delegationDocument = new XmlDocument {PreserveWhitespace = false};
             delegationDocument.Load(delegationStream);
             // Schema validation runs before the delegation is extracted, so extraction only sees
             // schema-valid XML.

@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Security.Cryptography.X509Certificates;
 using System.Xml;
 using Unity.Licensing.EntitlementResolver.License.Xml.Schema;
 using Unity.Licensing.EntitlementResolver.Xml;
@@ -9,16 +10,16 @@ namespace Unity.Licensing.EntitlementResolver.License.Xml
     /// Validates SigningDelegation documents against the built-in schemas and the trusted
     /// certificate given to the base class.
     /// </summary>
-    public class SigningDelegationXmlSchemaValidator : Unity.Licensing.EntitlementResolver.Xml.XmlSchemaValidator
+    public class SigningDelegationXmlSchemaValidator : XmlSchemaValidator
     {
         protected override string SignedTagName => "SigningDelegation";
 
-        public SigningDelegationXmlSchemaValidator(System.Security.Cryptography.X509Certificates.X509Certificate2 trustedCertificate) : base(trustedCertificate)
+        public SigningDelegationXmlSchemaValidator(X509Certificate2 trustedCertificate) : base(trustedCertificate)
         {
             // The XML signature schema is needed too, because signed documents carry a Signature
             // element.
-            AddSchema(Unity.Licensing.EntitlementResolver.License.Xml.Schema.SchemaUtility.BuiltInEntitlementsSchema);
-            AddSchema(Unity.Licensing.EntitlementResolver.License.Xml.Schema.SchemaUtility.BuiltInXmlDsigSchema);
+            AddSchema(SchemaUtility.BuiltInEntitlementsSchema);
+            AddSchema(SchemaUtility.BuiltInXmlDsigSchema);
         }
 
         protected override bool TryValidateModel(XmlDocument xmlDoc, out string errorMessage)
@@ -27,7 +28,7 @@ namespace Unity.Licensing.EntitlementResolver.License.Xml
             {
                 // Single throws InvalidOperationException for both zero and several
                 // SigningDelegation tags. Both cases are reported as a failed model.
-                xmlDoc.GetElementsByTagName("SigningDelegation").Cast<System.Xml.XmlElement>().Single();
+                xmlDoc.GetElementsByTagName("SigningDelegation").Cast<XmlElement>().Single();
             }
             catch (System.InvalidOperationException e)
             {

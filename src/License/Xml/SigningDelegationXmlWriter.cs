@@ -12,15 +12,15 @@ namespace Unity.Licensing.EntitlementResolver.License.Xml
         /// <summary>
         /// Serializes, signs and schema-checks the delegation, then writes it to the stream.
         /// </summary>
-        public static void WriteToStream(this Unity.Licensing.EntitlementResolver.License.Xml.Schema.SigningDelegation delegation, System.Security.Cryptography.X509Certificates.X509Certificate2 signingCertificate, System.IO.Stream stream)
+        public static void WriteToStream(this SigningDelegation delegation, X509Certificate2 signingCertificate, Stream stream)
         {
             // The serialized root is LicenseSigningDelegation, with the delegation nested inside
             // it.
-            var licenseSigningDelegation = new Unity.Licensing.EntitlementResolver.License.Xml.Schema.LicenseSigningDelegation {SigningDelegation = delegation};
+            var licenseSigningDelegation = new LicenseSigningDelegation {SigningDelegation = delegation};
 
-            var delegationSerializer = new System.Xml.Serialization.XmlSerializer(typeof(Unity.Licensing.EntitlementResolver.License.Xml.Schema.LicenseSigningDelegation));
-            var delegationDocument = new System.Xml.XmlDocument();
-            using (var delegationMemoryStream = new System.IO.MemoryStream())
+            var delegationSerializer = new XmlSerializer(typeof(LicenseSigningDelegation));
+            var delegationDocument = new XmlDocument();
+            using (var delegationMemoryStream = new MemoryStream())
             {
                 // Serialize to memory and reload, so the signature is added to an XmlDocument in
                 // place.

@@ -47,7 +47,7 @@ namespace Unity.Licensing.EntitlementResolver.License.Xml.Schema
         {
             // Resource names are the namespace plus the file path. GetManifestResourceStream
             // returns null when the name doesn't match.
-            using (Stream stream = Assembly.GetAssembly(typeof(Unity.Licensing.EntitlementResolver.License.Xml.Schema.SchemaUtility)).GetManifestResourceStream(name))
+            using (Stream stream = Assembly.GetAssembly(typeof(SchemaUtility)).GetManifestResourceStream(name))
             {
                 return XmlSchema.Read(stream, (sender, e) =>
                 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
-using System.Xml;
 using Unity.Licensing.EntitlementResolver.License.Xml.Schema;
 using Unity.Licensing.EntitlementResolver.Package.Xml.Schema;
 
